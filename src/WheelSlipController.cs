@@ -43,8 +43,8 @@ public partial class WheelSlipController : MonoBehaviour
 
     public virtual void wheelposition()
     {
-        RaycastHit hit = default(RaycastHit);
-        Vector3 pos = default(Vector3);
+        RaycastHit hit;
+        Vector3 pos;
         // On a hit, the wheel centre sits one radius above the ground. Otherwise the wheel hangs
         // at full suspension travel.
         if (Physics.Raycast(wheelFL.transform.position, -wheelFL.transform.up, out hit, wheelFL.radius + wheelFL.suspensionDistance))
